@@ -41,6 +41,7 @@ namespace SilverlightApplication16
             {
                 Start = this.Start,
                 End = this.End,
+                IsReadOnly = this.IsReadOnly,
                 RecurrencePattern = this.RecurrencePattern.Copy(),
             };
         }
@@ -71,6 +72,7 @@ namespace SilverlightApplication16
             {
                 Start = this.Start,
                 End = this.End,
+                IsReadOnly = this.IsReadOnly,
                 RecurrencePattern = this.RecurrencePattern.Copy()
             };
         }
@@ -83,6 +85,7 @@ namespace SilverlightApplication16
             {
                 Start = this.Start,
                 End = this.End,
+                IsReadOnly = this.IsReadOnly,
                 RecurrencePattern = this.RecurrencePattern.Copy()
             };
         }
