@@ -55,8 +55,7 @@ namespace System.Windows
         public UIElement RootVisual { get; set; }
 
         /// <summary>
-        /// Does what the browser plug-in does: creates the application, starts it, shows its root
-        /// visual (as text) and ends it.
+        /// The plug-in's part: creates the application, starts it, prints its page and ends it.
         /// </summary>
         public static void Main()
         {
@@ -67,8 +66,7 @@ namespace System.Windows
         }
 
         /// <summary>
-        /// Calls into the application as the plug-in does: an exception goes to UnhandledException
-        /// and is thrown on unless a handler set Handled; then the dispatcher runs what was queued.
+        /// An exception goes to UnhandledException and on unless Handled; then the queue runs.
         /// </summary>
         public void Run(Action call)
         {
@@ -94,7 +92,7 @@ namespace System.Windows
         }
 
         /// <summary>
-        /// Reads the embedded resource ClassName.xaml onto the object itself.
+        /// Reads the resource ClassName.xaml onto the object.
         /// </summary>
         internal static void Load(object root)
         {
@@ -118,12 +116,12 @@ namespace System.Windows
             }
             foreach (XElement child in element.Elements())
             {
-                string name = child.Name.LocalName;
-                if (name.Contains('.'))
+                string[] name = child.Name.LocalName.Split('.');
+                if (name.Length > 1)
                 {
                     foreach (XElement value in child.Elements())
                     {
-                        target.GetType().GetProperty(name.Substring(name.IndexOf('.') + 1)).SetValue(target, Make(value, root));
+                        target.GetType().GetProperty(name[1]).SetValue(target, Make(value, root));
                     }
                 }
                 else if (target is UserControl control)
@@ -221,9 +219,6 @@ namespace System.Windows.Browser
 
     public class HtmlWindow
     {
-        /// <summary>
-        /// Writes the script to standard error, where the browser's console would show it.
-        /// </summary>
         public object Eval(string code)
         {
             Console.Error.WriteLine(code);

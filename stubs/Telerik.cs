@@ -23,9 +23,6 @@ namespace Telerik.Windows.Controls
         }
     }
 
-    /// <summary>
-    /// What a special slot's style is for.
-    /// </summary>
     public class HighlightItem : Control
     {
     }
@@ -37,8 +34,7 @@ namespace Telerik.Windows.Controls
         public ScheduleViewStyleSelector SpecialSlotStyleSelector { get; set; }
 
         /// <summary>
-        /// The appointments' count, then each special slot's occurrences on the days of this week, from
-        /// Sunday, as the view shows them: copies of the slot, styled by SpecialSlotStyleSelector.
+        /// The view's text: each special slot's occurrences this week, copied and styled.
         /// </summary>
         public override string ToString()
         {
